@@ -81,9 +81,7 @@ public class mobileControls : MonoBehaviour {
 		
 		ratioYPositionUpArrow = Screen.height * standardUpArrowYPos/768;
 		ratioXPositionUpArrow = Screen.width * standardUpArrowXPos /1024;
-		// Divides the height by 1024, not 768, unlike the other y values: on a 768-high screen 20
-		// becomes 15, not 20.
-		ratioYPosThrottle = Screen.height * standardyPosThrottle/1024;
+		ratioYPosThrottle = Screen.height * standardyPosThrottle/768;
 		
 		ratioUndoSize = Screen.height * standardUndoSize/768;
 		
