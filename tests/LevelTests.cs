@@ -48,7 +48,7 @@ public class LevelTests : IClassFixture<LevelScene> {
 	[Fact]
 	public void TouchOnUndoReloadsTheLevelAndOnEscLoadsTheMenu() {
 		Assert.Equal(new[] { 2 }, Frame(TouchPhase.Began, 740, 560));
-		Assert.Equal(new[] { 1 }, Frame(TouchPhase.Stationary, 40, 560));
+		Assert.Equal(new[] { 1 }, Frame(TouchPhase.Began, 40, 560));
 	}
 
 	[Fact]

@@ -287,10 +287,10 @@ public class mobileControls : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-	    // Runs each frame; a touch held still on a button is Stationary on every frame, so the
-	    // level load is requested again on each one while the finger stays down.
+	    // Runs each frame; only a touch's first frame (Began) asks for a load, so a finger held
+	    // still on a button loads the level once.
 	    foreach ( Touch touch in Input.touches ) {
-		    if ( touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Stationary ) {
+		    if ( touch.phase == TouchPhase.Began ) {
 			    // Reloads the current level by its build index.
 			    if (undo.GetComponent<GUITexture>().HitTest(touch.position))    Application.LoadLevel(Application.loadedLevel);
 			    // Build index 1 is the level menu.
